@@ -102,9 +102,9 @@ public class Lv_26 : LevelFrame
             case KeyType.None:
                 break;
             default:
-                // An enum value is not the digit it names, so this appends the underlying number.
-                // For example, Seven adds "1" and One adds "7".
-                Input_Num.text += (int)curK;
+                // An enum value is the key's place on the keypad, not its digit, so the digit is
+                // looked up by that place: Seven adds "7" and One adds "1".
+                Input_Num.text += "0789456123"[(int)curK];
                 break;
         }
 

@@ -1,0 +1,2 @@
+public delegate void CallBack();
+public delegate void CallBack<T>(T t);
