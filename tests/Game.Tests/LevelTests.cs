@@ -18,25 +18,33 @@ public class LevelTests
     [InlineData(6, "click sw6_qian", "cg")]
     [InlineData(6, "click d6_zheng;wait 1;drag d6_zheng sw6_ma", "sb")]
     [InlineData(6, "click d6_zheng;wait 1;drag d6_zheng sw6_qq", "sb")]
+    [InlineData(6, "click d6_jd;click d6_zheng;wait 1;drag d6_jd sw6_qq;drag d6_zheng sw6_qq", null)]
+    [InlineData(6, "click d6_zheng;wait 1;drag d6_zheng sw6_qian", null)]
     [InlineData(7, "click d7_kp;wait 1;drag d7_kp sw7_zz;wait 1;click sw7_qian", "cg")]
     [InlineData(7, "click sw7_qian", "sw7_sb1")]
     [InlineData(7, "click sw7_ma", "sb")]
     [InlineData(8, "click sw8_yt;wait 1.6;drag d8_zjd sw8_yt", "sw8_sb1")]
     [InlineData(8, "click sw8_yt;wait 1.1;click sw8_yt;wait 1.1;click sw8_yt;wait 1.6;drag d8_jt sw8_yt;wait 1.1;click d8_cz;wait 1.6;drag d8_cz sw8_yt;click sw8_qian", "cg")]
     [InlineData(8, "click d8_cz", "sb")]
+    [InlineData(8, "click sw8_yt;wait 1.1;click sw8_yt;wait 1.1;click sw8_yt;wait 1.1;click sw8_yt", "sw8_sb")]
     [InlineData(9, "click sw9_dt;click sw9_dt;click sw9_dt;click d9_tc;wait 1;drag d9_tc sw9_bl;wait 1.1;click sw9_qian", "cg")]
     [InlineData(9, "click sw9_men", "sb")]
     [InlineData(9, "click d9_tc;wait 1;drag d9_tc sw9_gz", "sw3_sb")]
     [InlineData(10, "click d10_qkl;click d10_dg;click d10_jt;wait 1;drag d10_qkl sw10_qian;wait 1.1;drag d10_dg sw10_qian;wait 1.1;drag d10_jt sw10_qian;wait 1.1;click sw10_qian", "cg")]
     [InlineData(10, "click d10_ls;wait 1;drag d10_ls sw10_qian", "sb")]
+    [InlineData(10, "click d10_qkl;click d10_dg;wait 1;drag d10_qkl sw10_qian;wait 1.1;drag d10_dg sw10_qian;wait 1.1;click sw10_qian", null)]
     [InlineData(11, "click d11_sz;wait 1;drag d11_sz sw11_gz", "cg")]
     [InlineData(11, "click sw11_gz", "sb")]
     [InlineData(12, "click d12_ykq;click d12_xg;wait 1;drag d12_ykq sw12_ktg;wait 1.1;drag d12_xg sw12_ktg;wait 1.1;click sw12_fs;wait 1.1;click sw12_qian", "cg")]
     [InlineData(12, "click sw12_men", "sb")]
     [InlineData(13, "click sw13_qian1", "cg")]
     [InlineData(13, "click sw13_qian", "sw4_sb")]
+    [InlineData(13, "click d13_suan;wait 1;drag d13_suan sw13_tou", "sw4_sb")]
+    [InlineData(13, "click d13_suan;wait 1;drag d13_suan sw13_zb;wait 1.6;drag d13_sn sw13_zb", "sw4_sb")]
     [InlineData(14, "click d14_niao;wait 1;drag d14_niao sw14_ey;click sw14_qian", "cg")]
     [InlineData(14, "click sw14_qian", "sw14_sb")]
+    [InlineData(14, "click d14_mt;click d14_niao;wait 1;drag d14_mt sw14_ey;drag d14_niao sw14_ey;click sw14_qian", "sw14_sb")]
+    [InlineData(14, "click d14_gk;click d14_niao;wait 1;drag d14_gk sw14_ey;drag d14_niao sw14_ey;click sw14_qian", "sw14_sb")]
     [InlineData(15, "click sw15_qian", "cg")]
     [InlineData(15, "click sw15_xp", "sw15_sb")]
     [InlineData(15, "click sw15_men", "sb")]
@@ -48,6 +56,7 @@ public class LevelTests
     [InlineData(17, "click d17_mj;wait 1;drag d17_mj sw17_wg;wait 1.5;click sw17_jw", "sw17_sb")]
     [InlineData(18, "click sw18_hz;wait 0.6;click sw18_hz;wait 0.6;click sw18_hz;wait 2.9;click sw18_hz;wait 0.6;click sw18_hz;wait 0.6;click sw18_hz", "cg")]
     [InlineData(18, "wait 2.5;click sw18_hz", "sb")]
+    [InlineData(18, "wait 14", "sb")]
     [InlineData(19, "click sw19_qian", "cg")]
     [InlineData(20, "click d20_yqt;wait 1;drag d20_yqt sw20_baima;click sw20_banma;wait 2.5;click sw20_qian", "cg")]
     [InlineData(20, "wait 11.5", "sw20_sb1")]
@@ -64,6 +73,7 @@ public class LevelTests
     [InlineData(24, "click sw24_guan", "sw3_sb")]
     [InlineData(25, "click sw25_qian", "cg")]
     [InlineData(25, "click sw25_cw", "sw25_sb")]
+    [InlineData(25, "click d25_mg;click d25_ft;click d25_nl;click d25_hc;wait 1;drag d25_mg sw25_cw;drag d25_ft sw25_cw;drag d25_nl sw25_cw;wait 1;drag d25_mc sw25_nl;drag d25_hc sw25_mc", "sw25_sb1")]
     [InlineData(26, "click sw26_qian", "cg")]
     [InlineData(26, "click d26_jt;wait 1;drag d26_jt sw26_cq", "sw3_sb")]
     [InlineData(27, "click d27_xj;wait 1;click sw27_jz;click panel_yj;click panel_xj;wait 2;drag d27_zp2 sw27_jz;wait 1.1;click sw27_qian", "cg")]
@@ -77,5 +87,53 @@ public class LevelTests
     public void LevelEndsOnItsKey(int level, string commands, string key)
     {
         Assert.Equal(key, Play.Level(level, commands));
+    }
+
+    // The third tap on the rug enables sw_bl's collider, so a goods can be dropped there.
+    [Fact]
+    public void Level9RugUncoversOnTheThirdTap()
+    {
+        Play.Level(9, "click d9_tc;click sw9_dt;click sw9_dt;wait 1");
+        Assert.Contains("no shown object sw9_bl", Play.Run("drag d9_tc sw9_bl"));
+        Assert.Contains("play Lv_9/sw9_bl", Play.Run("click sw9_dt;drag d9_tc sw9_bl"));
+    }
+
+    // Three steps melt it: the xg and kt ends and the delayed fs step.
+    [Fact]
+    public void Level12MeltsOnTheThirdStep()
+    {
+        Play.Level(12, "click d12_ykq;click d12_xg;wait 1;drag d12_ykq sw12_ktg;wait 1.1;drag d12_xg sw12_ktg");
+        Assert.DoesNotContain("play Lv_12/sw12_xr", Play.Run("wait 1"));
+        Assert.Contains("play Lv_12/sw12_xr", Play.Run("click sw12_fs;wait 1.1"));
+    }
+
+    // Three cooling steps start sw_chuang, whose end takes sw_ma away.
+    [Fact]
+    public void Level13CoolsDownInThreeSteps()
+    {
+        Play.Level(13, "click d13_bing;click d13_ykq;click d13_sb;click d13_suan;wait 1;drag d13_bing sw13_fd;drag d13_ykq sw13_fd;wait 1.1");
+        Assert.DoesNotContain("hide Lv_13/sw13_ma", Play.Run("drag d13_sb sw13_zb;drag d13_suan sw13_zb;wait 1.6"));
+        Assert.Contains("hide Lv_13/sw13_ma", Play.Run("drag d13_sn sw13_zb;wait 2.1"));
+    }
+
+    // The loudspeaker comes back after its first two uses; the third use ends the scene instead.
+    [Fact]
+    public void Level21GivesTheItemBackTwice()
+    {
+        Play.Level(21, "click d21_lb;wait 1;drag d21_lb sw21_cl;wait 1.1;drag d21_lb sw21_cl;wait 1.1");
+        Assert.Equal(1, MenuFrame.Instance.FindGoods("d21_lb").Data.Num);
+        Assert.Contains("hide Lv_21/sw21_cl", Play.Run("drag d21_lb sw21_cl;wait 1.1"));
+        Assert.Null(MenuFrame.Instance.FindGoods("d21_lb"));
+    }
+
+    // d25_mc on sw25_bl shows sw_bmc, where d_hc plays mtAnim and comes back.
+    [Fact]
+    public void Level25ZonesOfTheMatches()
+    {
+        Play.Level(25, "click d25_mg;click d25_ft;click d25_hc;wait 1;drag d25_mg sw25_cw;drag d25_ft sw25_cw;wait 1;drag d25_mc sw25_bl;drag d25_hc sw25_bmc");
+        string log = Play.Log;
+        Assert.Contains("show Lv_25/sw25_bmc", log);
+        Assert.Contains("play Lv_25/mt", log);
+        Assert.Equal(1, MenuFrame.Instance.FindGoods("d25_hc").Data.Num);
     }
 }

@@ -17,11 +17,21 @@ static class Play
         Player.Start();
     }
 
+    public static string Log
+    {
+        get { return string.Join("\n", EngineLoop.Log); }
+    }
+
+    public static int Count(string line)
+    {
+        return EngineLoop.Log.Count(l => l == line);
+    }
+
     // Runs the commands, split at ';', and returns the whole log.
     public static string Run(string commands)
     {
         foreach (string command in commands.Split(';')) Player.Command(command);
-        return string.Join("\n", EngineLoop.Log);
+        return Log;
     }
 
     // Opens the level from the select screen, runs the commands and waits 4 s for the level's end;
