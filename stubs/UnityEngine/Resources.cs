@@ -39,7 +39,7 @@ namespace UnityEngine
             {
                 lines = File.ReadAllLines(System.IO.Path.Combine(AppContext.BaseDirectory, "prefabs.txt"))
                     .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-                    .Where(t => t.Length > 0)
+                    .Where(t => t.Length > 0 && !t[0].StartsWith("#"))
                     .ToDictionary(t => t[0], t => t.Skip(1).ToArray());
             }
             string[] tokens;
