@@ -17,6 +17,14 @@ public class GameTool
         return System.Enum.TryParse(str, out value) ? value : default(T);
     }
 
+    public static void DestroyChildren(Transform parent)
+    {
+        for (int i = parent.childCount - 1; i >= 0; i--)
+        {
+            Object.Destroy(parent.GetChild(i).gameObject);
+        }
+    }
+
     /// <summary>
     /// The lines of a text asset, empty ones left out.
     /// </summary>

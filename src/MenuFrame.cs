@@ -37,10 +37,7 @@ public class MenuFrame : MonoBehaviour
     /// </summary>
     public void Open()
     {
-        for (int i = grid.childCount - 1; i >= 0; i--)
-        {
-            Destroy(grid.GetChild(i).gameObject);
-        }
+        GameTool.DestroyChildren(grid);
         goodsDataList.Clear();
         getCallBack = null;
         hintItem.gameObject.SetActive(false);

@@ -40,10 +40,7 @@ public class SelectNode : Node
     public override void Open()
     {
         base.Open();
-        for (int i = grid.childCount - 1; i >= 0; i--)
-        {
-            Destroy(grid.GetChild(i).gameObject);
-        }
+        GameTool.DestroyChildren(grid);
         foreach (LevelData level in DataManage.Instance.levelDataList)
         {
             GameObject item = Resources.Load<GameObject>(UtilPath.selectItem);

@@ -21,12 +21,11 @@ namespace UnityEngine
         public override int GetHashCode() { return base.GetHashCode(); }
 
         // The prefab from Resources.Load is a copy of its own already, so it is placed, not cloned.
-        public static T Instantiate<T>(T original, Transform parent = null) where T : Object
+        public static GameObject Instantiate(GameObject original, Transform parent = null)
         {
-            GameObject go = original as GameObject ?? ((Component)(Object)original).gameObject;
-            go.prefab = false;
-            go.transform.SetParent(parent);
-            go.SetActive(true);
+            original.prefab = false;
+            original.transform.SetParent(parent);
+            original.SetActive(true);
             return original;
         }
 
@@ -34,8 +33,7 @@ namespace UnityEngine
         {
             GameObject go = obj as GameObject;
             if (go == null) return;
-            go.transform.SetParent(null);
-            EngineLoop.roots.Remove(go.transform);
+            go.transform.Siblings.Remove(go.transform);
             go.Kill();
         }
     }
@@ -201,7 +199,7 @@ namespace UnityEngine
 
         public Transform GetChild(int index) { return children[index]; }
 
-        List<Transform> Siblings { get { return parent != null ? parent.children : EngineLoop.roots; } }
+        internal List<Transform> Siblings { get { return parent != null ? parent.children : EngineLoop.roots; } }
 
         public void SetParent(Transform newParent)
         {
