@@ -88,8 +88,6 @@ public class Lv_24 : LevelFrame
 
         if (d_dc.name == goodsName)
         {
-            // Find returns null if no goods entry has d_ykq's name as its IconID, and setting
-            // IsUse would then throw.
             MenuFrame.Instance.goodsDataList.Find((p) =>
             {
                 return p.IconID == d_ykq.name;

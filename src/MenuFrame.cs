@@ -33,12 +33,16 @@ public class MenuFrame : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the bar empty for a new level.
+    /// Shows the bar empty for a new level; the goods that start unusable have their entries already.
     /// </summary>
     public void Open()
     {
         GameTool.DestroyChildren(grid);
         goodsDataList.Clear();
+        foreach (string goodsName in DataManage.Instance.unusableGoodsList)
+        {
+            goodsDataList.Add(new GoodsData(goodsName));
+        }
         getCallBack = null;
         hintItem.gameObject.SetActive(false);
         gameObject.SetActive(true);
@@ -94,15 +98,19 @@ public class MenuFrame : MonoBehaviour
     }
 
     /// <summary>
-    /// Puts one of the goods on the bar at once: one more on its item, else a new item.
+    /// Puts one of the goods on the bar at once: one more on its item, else a new item with its entry.
     /// </summary>
     public void ResetGoods(string goodsName)
     {
         MenuGoodsItem item = FindGoods(goodsName);
         if (item == null)
         {
-            GoodsData data = new GoodsData(goodsName);
-            goodsDataList.Add(data);
+            GoodsData data = goodsDataList.Find(p => p.IconID == goodsName);
+            if (data == null)
+            {
+                data = new GoodsData(goodsName);
+                goodsDataList.Add(data);
+            }
             GameObject go = Resources.Load<GameObject>(UtilPath.goodsItem);
             go.name = goodsName;
             item = Instantiate(go, grid).GetComponent<MenuGoodsItem>();

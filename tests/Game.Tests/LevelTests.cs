@@ -68,6 +68,7 @@ public class LevelTests
     [InlineData(23, "click wy;wait 1.5;click sw23_qian", "cg")]
     [InlineData(23, "click sw23_bx;wait 1.1;click sw23_qian", "sw23_sb")]
     [InlineData(24, "click d24_dc;click d24_ykq;click d24_sz;wait 1;drag d24_dc sw24_wb;drag d24_sz sw24_wb;drag d24_ykq sw24_wb", "cg")]
+    [InlineData(24, "click d24_dc;wait 1;drag d24_dc sw24_wb;click d24_ykq;click d24_sz;wait 1;drag d24_sz sw24_wb;drag d24_ykq sw24_wb", "cg")]
     [InlineData(24, "click d24_dc;click d24_ykq;wait 1;drag d24_dc sw24_wb;drag d24_ykq sw24_wb", "sw24_sb")]
     [InlineData(24, "click sw24_nl", "sw3_sb")]
     [InlineData(24, "click sw24_guan", "sw3_sb")]
