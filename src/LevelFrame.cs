@@ -25,8 +25,8 @@ public class LevelFrame : MonoBehaviour
     }
 
     /// <summary>
-    /// Locks input, unlocks the next level on a win, and after the delay shows the result with input
-    /// back on.
+    /// Locks input, unlocks the next level on a win, and after the delay stops the level's scene and
+    /// shows the result with input back on.
     /// </summary>
     public void OverFrame(bool isWin, string key, float delay = 0)
     {
@@ -39,6 +39,7 @@ public class LevelFrame : MonoBehaviour
         }
         SetTimeout.add(delay, delegate
         {
+            gameObject.SetActive(false);
             NodeManager.OpenNode<OverNode>(false, true).Init(isWin, key);
             GameController.Instance.isInput = true;
         });

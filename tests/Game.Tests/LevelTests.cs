@@ -6,6 +6,7 @@ public class LevelTests
     [Theory]
     [InlineData(1, "click sw1_dy", "cg")]
     [InlineData(1, "click sw1_gml", "sb")]
+    [InlineData(1, "click sw1_gml;wait 3;click sw1_dy", "sb")]
     [InlineData(2, "click sw2_qian", "cg")]
     [InlineData(2, "click sw2_gmr", "sb")]
     [InlineData(3, "click d3_cu;wait 1;drag d3_cu sw3_gz;wait 1.5;click sw3_gz;click sw3_qian", "cg")]
