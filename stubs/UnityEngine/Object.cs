@@ -194,7 +194,16 @@ namespace UnityEngine
     {
         internal readonly List<Transform> children = new List<Transform>();
         public Transform parent { get; private set; }
-        public Vector3 localPosition { get; set; }
+        Vector3 position;
+        public Vector3 localPosition
+        {
+            get { return position; }
+            set
+            {
+                if (value.x != position.x || value.y != position.y) EngineLoop.Write(gameObject, "move " + gameObject.Path + " = " + value.x + "," + value.y);
+                position = value;
+            }
+        }
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
