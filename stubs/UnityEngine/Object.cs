@@ -33,6 +33,7 @@ namespace UnityEngine
         {
             GameObject go = obj as GameObject;
             if (go == null) return;
+            if (go.activeInHierarchy) EngineLoop.Write(go, "hide " + go.Path);
             go.transform.Siblings.Remove(go.transform);
             go.Kill();
         }

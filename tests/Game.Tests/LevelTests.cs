@@ -91,14 +91,14 @@ public class LevelTests
         Assert.Equal(key, Play.Level(level, commands));
     }
 
-    // The third tap on the rug moves it to its last place and enables sw_bl's collider, so a goods
-    // can be dropped there.
+    // The third tap on the rug moves it to its last place and enables sw_bl's collider, so the goods
+    // can be dropped there and leaves the bar.
     [Fact]
     public void Level9RugUncoversOnTheThirdTap()
     {
         Play.Level(9, "click d9_tc;click sw9_dt;click sw9_dt;wait 1");
         Assert.Contains("no shown object sw9_bl", Play.Run("drag d9_tc sw9_bl"));
-        Assert.EndsWith("move Lv_9/sw9_dt = 300,0\nshow Lv_9/sw9_bl\nplay Lv_9/sw9_bl", Play.Run("click sw9_dt;drag d9_tc sw9_bl"));
+        Assert.EndsWith("move Lv_9/sw9_dt = 300,0\nhide MenuFrame/grid/d9_tc\nshow Lv_9/sw9_bl\nplay Lv_9/sw9_bl", Play.Run("click sw9_dt;drag d9_tc sw9_bl"));
     }
 
     // Three steps melt it: the xg and kt ends and the delayed fs step.
