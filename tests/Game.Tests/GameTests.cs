@@ -56,6 +56,9 @@ public class GameTests
         Assert.Contains("text Lv_8/langText = 一時間後", Play.Run("click 8;click btn_start"));
         Assert.Contains("text MenuFrame/hintItem/text = Each tap gives the next item, but the fourth tap fails.", Play.Run("click btn_hint"));
         Assert.Equal("no such key", LTLocalization.GetText("no such key"));
+        // Korean's code is "ok", in GameController and in the levels' captions alike.
+        Play.Start(30, "ko_KR.UTF-8");
+        Assert.Contains("text Lv_28/langText = 5 년 전", Play.Run("click 28;click btn_start"));
     }
 
     [Fact]
