@@ -7,7 +7,6 @@ public class Lv_4 : LevelFrame
 {
     public GameObject d_lyj, d_jd, sw_ji, sw_ma, ji_jd, ma_jd, sw_qian;
     public MyAnimEvent ji_jdAnim, ji_cjAnim, ma_jiAnim, ma_qianAnim, ma_jdAnim, sw_jmAnim, ma_lyjAnim, sw_cgAnim;
-    private static CallBack kk;
     public override void Open()
     {
         base.Open();
